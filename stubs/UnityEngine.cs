@@ -1,7 +1,5 @@
-// Stand-in for the Unity engine's library (Unity 4 API): only the members that src/ and example/Host.cs
-// call, each doing the plain thing; no rendering, sound or physics. The host sets Transform.parent,
-// Time.time, GUI.clicked and Input.values, and reads GameObject.all, Object.destroyed, GUI.lines,
-// Application.level and Application.quit.
+// Stand-in for the Unity engine's library (Unity 4 API): the members that src/ calls, doing the plain thing
+// (no rendering, sound or physics), and the fields that the host sets or reads, each said where it stands.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,9 +9,9 @@ namespace UnityEngine {
 
 public class Object {
 	public string name;
-	// Objects waiting to leave the open scene, with the game time at which they go.
+	// For the host: objects that leave the open scene, with the game time they go at.
 	public static Dictionary<GameObject, float> destroyed = new Dictionary<GameObject, float>();
-	public static void Destroy(Object obj, float t = 0){ destroyed[(GameObject)obj] = Time.time + t; }
+	public static void Destroy(Object obj, float t = 0) => destroyed[(GameObject)obj] = Time.time + t;
 	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation){
 		GameObject o = (GameObject)original, copy = new GameObject(o.name, o.tag);
 		foreach(Component c in o.components){ copy.AddComponent((Component)c.MemberwiseClone()); }
@@ -23,7 +21,7 @@ public class Object {
 }
 
 public class GameObject : Object {
-	// The open scene's objects.
+	// For the host: the open scene's objects.
 	public static List<GameObject> all = new List<GameObject>();
 	public string tag;
 	public Transform transform;
@@ -35,70 +33,66 @@ public class GameObject : Object {
 		all.Add(this);
 	}
 	public T AddComponent<T>(T c) where T : Component { c.gameObject = this; components.Add(c); return c; }
-	public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
+	public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 	public void SendMessage(string methodName, object value = null){
 		foreach(Component c in components){
 			MethodInfo m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if(m != null){
-				m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[]{ value });
-			}
+			m?.Invoke(c, m.GetParameters().Length == 0 ? null : new object[]{ value });
 		}
 	}
 }
 
 public class Component : Object {
 	public GameObject gameObject;
-	public Transform transform { get { return gameObject.transform; } }
-	public string tag { get { return gameObject.tag; } }
-	public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-	public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-	public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+	public Transform transform => gameObject.transform;
+	public string tag => gameObject.tag;
+	public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
+	public Rigidbody rigidbody => GetComponent<Rigidbody>();
+	public AudioSource audio => GetComponent<AudioSource>();
 }
 
 public class MonoBehaviour : Component {}
 public class Collider : Component {}
+public class AudioClip : Object {}
+public class Collision { public Transform transform; }
 
 public class Transform : Component {
 	public Vector3 position;
 	public Transform parent;
-	public int childCount { get { return GameObject.all.Count(g => g.transform.parent == this); } }
+	public int childCount => GameObject.all.Count(g => g.transform.parent == this);
 }
 
 public class Rigidbody : Component {
 	public Vector3 velocity;
-	// Unit mass: the force over the frame's time is the change of velocity.
-	public void AddForce(Vector3 force){ velocity = velocity + force * Time.deltaTime; }
+	// Unit mass.
+	public void AddForce(Vector3 force) => velocity = velocity + force * Time.deltaTime;
 }
-
-public class AudioClip : Object {}
 
 public class AudioSource : Component {
 	public AudioClip clip;
 	public bool isPlaying;
-	public void Play(){ isPlaying = true; }
+	public void Play() => isPlaying = true;
 }
-
-public class Collision { public Transform transform; }
 
 public struct Vector3 {
 	public float x, y, z;
 	public Vector3(float x, float y, float z){ this.x = x; this.y = y; this.z = z; }
-	public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
-	public static Vector3 operator +(Vector3 a, Vector3 b){ return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
-	public static Vector3 operator -(Vector3 a, Vector3 b){ return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-	public static Vector3 operator *(Vector3 a, float d){ return new Vector3(a.x * d, a.y * d, a.z * d); }
-	public static bool operator ==(Vector3 a, Vector3 b){ return a.x == b.x && a.y == b.y && a.z == b.z; }
-	public static bool operator !=(Vector3 a, Vector3 b){ return !(a == b); }
+	public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
+	public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+	public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+	public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
+	public static bool operator ==(Vector3 a, Vector3 b) => a.x == b.x && a.y == b.y && a.z == b.z;
+	public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 	public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta){
 		Vector3 d = target - current;
 		float m = d.magnitude;
 		return m <= maxDistanceDelta ? target : current + d * (maxDistanceDelta / m);
 	}
-	public override string ToString(){ return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z); }
+	public override string ToString() => string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
 }
 
 public struct Quaternion {
-	public static Quaternion Euler(float x, float y, float z){ return new Quaternion(); }
+	public static Quaternion Euler(float x, float y, float z) => new Quaternion();
 }
 
 public struct Rect {
@@ -109,7 +103,7 @@ public struct Rect {
 public struct Color {
 	public float r, g, b;
 	public Color(float r, float g, float b){ this.r = r; this.g = g; this.b = b; }
-	public override string ToString(){ return string.Format("RGB({0}, {1}, {2})", r, g, b); }
+	public override string ToString() => string.Format("RGB({0}, {1}, {2})", r, g, b);
 }
 
 public class GUIStyleState { public Color textColor; }
@@ -117,19 +111,16 @@ public class GUIStyle { public GUIStyleState normal = new GUIStyleState(); }
 
 public class GUISkin {
 	Dictionary<string, GUIStyle> styles = new Dictionary<string, GUIStyle>();
-	public GUIStyle GetStyle(string name){
-		if(!styles.ContainsKey(name)){ styles[name] = new GUIStyle(); }
-		return styles[name];
-	}
+	public GUIStyle GetStyle(string name){ styles.TryAdd(name, new GUIStyle()); return styles[name]; }
 }
 
 public static class GUI {
 	public static GUISkin skin;
-	// What the frame shows, as lines in drawing order, and the text of the button clicked in this frame.
+	// For the host: what the frame shows, in drawing order, and the button it clicked.
 	public static List<string> lines = new List<string>();
 	public static string clicked;
-	public static void Label(Rect position, string text){ Box(position, text); }
-	public static void Label(Rect position, string text, GUIStyle style){ Box(position, string.IsNullOrEmpty(text) ? text : text + " " + style.normal.textColor); }
+	public static void Label(Rect position, string text) => Box(position, text);
+	public static void Label(Rect position, string text, GUIStyle style) => Box(position, string.IsNullOrEmpty(text) ? text : text + " " + style.normal.textColor);
 	public static void Box(Rect position, string text){ if(!string.IsNullOrEmpty(text)){ lines.Add(text); } }
 	public static bool Button(Rect position, string text){
 		lines.Add("[" + text + "]");
@@ -143,29 +134,29 @@ public static class Screen {
 
 public static class Time {
 	public static float timeScale = 1, unscaledDeltaTime = 0.02f, time;
-	public static float deltaTime { get { return unscaledDeltaTime * timeScale; } }
+	public static float deltaTime => unscaledDeltaTime * timeScale;
 }
 
 public static class Application {
-	// The scene asked for, by index or by name, for the host to open.
+	// For the host: the scene asked for, and whether quitting was.
 	public static object level;
 	public static bool quit;
-	public static void LoadLevel(int index){ level = index; }
-	public static void LoadLevel(string name){ level = name; }
-	public static void Quit(){ quit = true; }
+	public static void LoadLevel(int index) => level = index;
+	public static void LoadLevel(string name) => level = name;
+	public static void Quit() => quit = true;
 }
 
 public static class PlayerPrefs {
 	static Dictionary<string, int> values = new Dictionary<string, int>();
-	public static int GetInt(string key){ int v; values.TryGetValue(key, out v); return v; }
-	public static void SetInt(string key, int value){ values[key] = value; }
+	public static int GetInt(string key) => values.GetValueOrDefault(key);
+	public static void SetInt(string key, int value) => values[key] = value;
 }
 
 public static class Input {
-	// The values that the host holds for this frame, by axis or button name.
+	// Set by the host: this frame's values.
 	public static Dictionary<string, float> values = new Dictionary<string, float>();
-	public static float GetAxisRaw(string axisName){ float v; values.TryGetValue(axisName, out v); return v; }
-	public static bool GetButtonDown(string buttonName){ return GetAxisRaw(buttonName) != 0; }
+	public static float GetAxisRaw(string axisName) => values.GetValueOrDefault(axisName);
+	public static bool GetButtonDown(string buttonName) => GetAxisRaw(buttonName) != 0;
 }
 
 }
