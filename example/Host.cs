@@ -1,5 +1,5 @@
-// Plays the Unity engine's part for the scripts in src/: builds each scene in code, runs its frames in the
-// engine's order and hands the scripts the input and button clicks typed on standard input.
+// Plays the Unity engine's part for the scripts in src/: builds each scene in code and runs its frames with
+// the input and clicks typed on standard input.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -7,7 +7,6 @@ using System.Linq;
 using UnityEngine;
 
 public static class Host {
-
 	public static GameObject ball;
 	static GUISkin skin = new GUISkin();
 	// Objects already started, and the objects that the ball touches now.
@@ -21,7 +20,6 @@ public static class Host {
 		}
 	}
 
-	// Runs one typed command: inputs held as Name=value, a count of frames, or a button to click.
 	public static string Play(string line){
 		int frames = 1, n;
 		Input.values.Clear();
@@ -53,22 +51,23 @@ public static class Host {
 		}else if(level.Equals("Select Level")){
 			Ball().usesManeger = false;
 			for(int i = 1; i <= 5; i++){
-				Thing("Loader", null, 3 * i, 0).AddComponent(new LavelLoader{ lavelToLoad = i, skin = skin });
+				Thing("Loader", 3 * i, 0).AddComponent(new LavelLoader{ lavelToLoad = i, skin = skin });
 			}
 		}else{
 			GameObject tokens = new GameObject("Tokens");
-			Thing("Token", "Token", 2, 0).transform.parent = tokens.transform;
-			Thing("Token", "Token", 4, 0).transform.parent = tokens.transform;
-			Thing("Goal", "Goal", 6, 0);
+			Thing("Token", 2, 0).transform.parent = tokens.transform;
+			Thing("Token", 4, 0).transform.parent = tokens.transform;
+			Thing("Goal", 6, 0);
 			Transform[] points = { new Transform{ position = new Vector3(0, 0, 2) }, new Transform{ position = new Vector3(6, 0, 2) } };
-			Thing("Enemy", "Enemy", 6, 2).AddComponent(new Patrol{ patrolPoints = points, moveSpeed = 1 });
+			Thing("Enemy", 6, 2).AddComponent(new Patrol{ patrolPoints = points, moveSpeed = 1 });
 			Ball().Maneger = new GameObject("Maneger").AddComponent(new GameManeger{ levelNo = (int)level, startTime = 30, skins = skin,
 				tokenParent = tokens, WarringColorTimer = new Color(1, 0, 0), DefaultColorTimer = new Color(1, 1, 1) });
 		}
 	}
 
-	static GameObject Thing(string name, string tag, float x, float z){
-		GameObject thing = new GameObject(name, tag);
+	// An object that the ball touches, tagged with its name.
+	static GameObject Thing(string tag, float x, float z){
+		GameObject thing = new GameObject(tag, tag);
 		thing.transform.position = new Vector3(x, 0, z);
 		thing.AddComponent(new Collider());
 		return thing;
@@ -78,7 +77,7 @@ public static class Host {
 		ball = new GameObject("Ball");
 		ball.AddComponent(new Rigidbody());
 		ball.AddComponent(new AudioSource());
-		// The particles are a prefab: kept out of the open scene until the ball instantiates them.
+		// A prefab: kept out of the open scene.
 		GameObject particles = new GameObject("Death Particles");
 		particles.AddComponent(new Destroy{ lifetime = 1 });
 		GameObject.all.Remove(particles);
@@ -86,50 +85,43 @@ public static class Host {
 		return ball.AddComponent(new PlayerMovement{ moveSpeed = 10, audioClip = clips, deathParticals = particles });
 	}
 
-	static void Send(string methodName){
+	static void Send(string methodName, bool onlyNew = false){
 		foreach(GameObject g in GameObject.all.ToList()){
-			g.SendMessage(methodName);
+			if(!onlyNew || started.Add(g)){
+				g.SendMessage(methodName);
+			}
 		}
 	}
 
-	public static void Frame(){
+	static void Frame(){
 		if(Application.level != null){
 			Load(Application.level);
 		}
-		foreach(GameObject g in GameObject.all.ToList()){
-			if(started.Add(g)){
-				g.SendMessage("Start");
-			}
-		}
-		if(Time.timeScale > 0){
+		Send("Start", true);
+		if(Time.timeScale > 0 && ball != null){
 			Send("FixedUpdate");
-			if(ball != null){
-				ball.transform.position = ball.transform.position + ball.GetComponent<Rigidbody>().velocity * Time.deltaTime;
-				foreach(GameObject g in GameObject.all.Where(g => g.GetComponent<Collider>() != null).ToList()){
-					if((g.transform.position - ball.transform.position).magnitude > 1){
-						if(touching.Remove(g)){
-							g.SendMessage("OnTriggerExit");
-						}
-						continue;
+			ball.transform.position = ball.transform.position + ball.GetComponent<Rigidbody>().velocity * Time.deltaTime;
+			foreach(GameObject g in GameObject.all.Where(g => g.GetComponent<Collider>() != null).ToList()){
+				if((g.transform.position - ball.transform.position).magnitude > 1){
+					if(touching.Remove(g)){
+						g.SendMessage("OnTriggerExit");
 					}
-					if(touching.Add(g)){
-						if(g.tag == "Enemy"){
-							ball.SendMessage("OnCollisionEnter", new Collision{ transform = g.transform });
-						}else{
-							ball.SendMessage("OnTriggerEnter", g.GetComponent<Collider>());
-						}
-					}
-					g.SendMessage("OnTriggerStay");
+					continue;
 				}
+				if(touching.Add(g)){
+					if(g.tag == "Enemy"){
+						ball.SendMessage("OnCollisionEnter", new Collision{ transform = g.transform });
+					}else{
+						ball.SendMessage("OnTriggerEnter", g.GetComponent<Collider>());
+					}
+				}
+				g.SendMessage("OnTriggerStay");
 			}
 		}
 		GUI.lines.Clear();
 		Send("Update");
 		Send("OnGUI");
 		Time.time += Time.deltaTime;
-		foreach(KeyValuePair<GameObject, float> d in GameObject.destroyed.Where(d => d.Value <= Time.time).ToList()){
-			GameObject.all.Remove(d.Key);
-			GameObject.destroyed.Remove(d.Key);
-		}
+		GameObject.all.RemoveAll(g => GameObject.destroyed.TryGetValue(g, out float t) && t <= Time.time);
 	}
 }
