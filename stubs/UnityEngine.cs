@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's library (Unity 4 API): the members that src/ calls, doing the plain thing
-// (no rendering, sound or physics), and the fields that the host sets or reads, each said where it stands.
+// (no rendering, sound or physics), plus the fields that the host sets or reads: GameObject.all,
+// Object.destroyed, GUI.lines and GUI.clicked, Application.level and Application.quit, Input.values.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +10,7 @@ namespace UnityEngine {
 
 public class Object {
 	public string name;
-	// For the host: objects that leave the open scene, with the game time they go at.
+	// Objects that leave the open scene, with the game time they go at.
 	public static Dictionary<GameObject, float> destroyed = new Dictionary<GameObject, float>();
 	public static void Destroy(Object obj, float t = 0) => destroyed[(GameObject)obj] = Time.time + t;
 	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation){
@@ -21,7 +22,7 @@ public class Object {
 }
 
 public class GameObject : Object {
-	// For the host: the open scene's objects.
+	// The open scene's objects.
 	public static List<GameObject> all = new List<GameObject>();
 	public string tag;
 	public Transform transform;
@@ -116,7 +117,7 @@ public class GUISkin {
 
 public static class GUI {
 	public static GUISkin skin;
-	// For the host: what the frame shows, in drawing order, and the button it clicked.
+	// What the frame shows, in drawing order, and the button clicked in it.
 	public static List<string> lines = new List<string>();
 	public static string clicked;
 	public static void Label(Rect position, string text) => Box(position, text);
@@ -138,7 +139,7 @@ public static class Time {
 }
 
 public static class Application {
-	// For the host: the scene asked for, and whether quitting was.
+	// The scene asked for, and whether quitting was.
 	public static object level;
 	public static bool quit;
 	public static void LoadLevel(int index) => level = index;
@@ -153,7 +154,7 @@ public static class PlayerPrefs {
 }
 
 public static class Input {
-	// Set by the host: this frame's values.
+	// This frame's values.
 	public static Dictionary<string, float> values = new Dictionary<string, float>();
 	public static float GetAxisRaw(string axisName) => values.GetValueOrDefault(axisName);
 	public static bool GetButtonDown(string buttonName) => GetAxisRaw(buttonName) != 0;
