@@ -42,6 +42,7 @@ public static class Host {
 
 	public static void Load(object level){
 		GameObject.all.Clear();
+		GameObject.destroyed.Clear();
 		started.Clear();
 		touching.Clear();
 		ball = null;
