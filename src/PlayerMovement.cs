@@ -54,8 +54,10 @@ public class PlayerMovement : MonoBehaviour {
 			PlaySound(1);
 			// Freezing time stops physics and the manager's countdown until a menu button restores
 			// it.
-			Time.timeScale = 0;
-			Maneger.CompleteLavel();
+			if(usesManeger==true){
+				Time.timeScale = 0;
+				Maneger.CompleteLavel();
+			}
 		}
 		if(other.transform.tag=="Token"){
 			PlaySound(0);

@@ -91,6 +91,10 @@ public class Jobs {
 		Play("Quit");
 		Assert.Equal("Main_menu", Application.level);
 		Assert.Equal(1, Time.timeScale);
+		Load("Select Level");
+		new GameObject("Goal", "Goal").AddComponent(new Collider());
+		Play("");
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
