@@ -71,8 +71,7 @@ public class Rigidbody : Component {
 
 public class AudioSource : Component {
 	public AudioClip clip;
-	public bool isPlaying;
-	public void Play() => isPlaying = true;
+	public void Play(){}
 }
 
 public struct Vector3 {
