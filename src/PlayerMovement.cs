@@ -37,7 +37,7 @@ public class PlayerMovement : MonoBehaviour {
 			Die();
 		}
 		
-		if(Input.GetButtonDown("escepe")){
+		if(Input.GetButton("escepe")){
 			Application.LoadLevel(0);
 		}
 	

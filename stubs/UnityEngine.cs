@@ -156,7 +156,8 @@ public static class Input {
 	// This frame's values.
 	public static Dictionary<string, float> values = new Dictionary<string, float>();
 	public static float GetAxisRaw(string axisName) => values.GetValueOrDefault(axisName);
-	public static bool GetButtonDown(string buttonName) => GetAxisRaw(buttonName) != 0;
+	public static bool GetButton(string buttonName) => GetAxisRaw(buttonName) != 0;
+	public static bool GetButtonDown(string buttonName) => GetButton(buttonName);
 }
 
 }
