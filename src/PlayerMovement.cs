@@ -28,10 +28,10 @@ public class PlayerMovement : MonoBehaviour {
 		
 		input = new Vector3(Input.GetAxisRaw("Horizontal"),0,Input.GetAxisRaw("Vertical"));
 	
-		Vector3 curentSpeed = rigidbody.velocity;
+		Vector3 currentSpeed = rigidbody.velocity;
 		
 		// Force is added only below maxSpeed, capping acceleration rather than velocity directly.
-		if(curentSpeed.magnitude < maxSpeed){
+		if(currentSpeed.magnitude < maxSpeed){
 			rigidbody.AddForce(input*moveSpeed);
 		}if(transform.position.y <-1){
 			Die();
