@@ -103,8 +103,7 @@ public class GameManeger : MonoBehaviour {
 		GUI.Box(winScreen,"Yeah !!");
 		// Score is tokens times whole seconds left, e.g. 3 tokens with 12.7 s gives 36; no tokens
 		// scores 0.
-		int scoreFloatToint = (int)startTime;
-		currentScore = tokenCount*(scoreFloatToint);
+		currentScore = tokenCount*(int)startTime;
 		if(GUI.Button(new Rect(winScreen.x+winScreen.width-170,winScreen.y+winScreen.height-60,150,40),"Continue")){
 			LoadNextLevel();
 		}if(GUI.Button(new Rect(winScreen.x+20,winScreen.y+winScreen.height-60,100,40),"Quit")){
