@@ -67,7 +67,7 @@ public static class Host {
 	}
 
 	// An object that the ball touches, tagged with its name.
-	static GameObject Thing(string tag, float x, float z){
+	public static GameObject Thing(string tag, float x, float z){
 		GameObject thing = new GameObject(tag, tag);
 		thing.transform.position = new Vector3(x, 0, z);
 		thing.AddComponent(new Collider());

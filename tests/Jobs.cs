@@ -92,7 +92,7 @@ public class Jobs {
 		Assert.Equal("Main_menu", Application.level);
 		Assert.Equal(1, Time.timeScale);
 		Load("Select Level");
-		new GameObject("Goal", "Goal").AddComponent(new Collider());
+		Thing("Goal", 0, 0);
 		Play("");
 		Assert.Equal(1, Time.timeScale);
 	}
